@@ -59,14 +59,7 @@ namespace UnityEngine
     {
         readonly List<Transform> children = new List<Transform>();
 
-        public Transform parent { get; private set; }
-
-        public void SetParent(Transform value)
-        {
-            parent?.children.Remove(this);
-            parent = value;
-            value?.children.Add(this);
-        }
+        public void SetParent(Transform parent) => parent.children.Add(this);
 
         public Transform GetChild(int index) => children[index];
     }
@@ -97,7 +90,7 @@ namespace UnityEngine
     {
         static readonly List<Tuple<float, MonoBehaviour, string>> pending = new List<Tuple<float, MonoBehaviour, string>>();
 
-        public static float time { get; private set; }
+        static float time;
 
         internal static void Schedule(MonoBehaviour target, string methodName, float delay) =>
             pending.Add(Tuple.Create(time + delay, target, methodName));
