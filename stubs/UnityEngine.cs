@@ -39,13 +39,14 @@ namespace UnityEngine
         {
             var args = value == null ? new object[0] : new[] { value };
             foreach (var component in components.ToList())
-            {
-                var method = component.GetType().GetMethod(methodName,
-                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
-                    args.Select(a => a.GetType()).ToArray(), null);
-                method?.Invoke(component, args);
-            }
+                Call(component, methodName, args);
         }
+
+        /// <summary>Calls the method of that name, public or not, that takes these arguments; none
+        /// such does nothing.</summary>
+        internal static void Call(object target, string methodName, object[] args) =>
+            target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                null, args.Select(a => a.GetType()).ToArray(), null)?.Invoke(target, args);
     }
 
     public class Component
@@ -105,8 +106,7 @@ namespace UnityEngine
                 if (due == null) break;
                 pending.Remove(due);
                 time = due.Item1;
-                due.Item2.GetType().GetMethod(due.Item3, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-                    null, Type.EmptyTypes, null)?.Invoke(due.Item2, null);
+                GameObject.Call(due.Item2, due.Item3, new object[0]);
             }
             time = end;
         }
