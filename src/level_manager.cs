@@ -102,6 +102,7 @@ public class level_manager : MonoBehaviour {
             if (indexb == 1)
             {
                 rightb.interactable = false;
+                leftb.interactable = true;
             }
             else
             {
@@ -125,6 +126,7 @@ public class level_manager : MonoBehaviour {
             if (indexb == 0)
             {
                 leftb.interactable = false;
+                rightb.interactable = true;
             }
             else
             {
@@ -144,6 +146,15 @@ public class level_manager : MonoBehaviour {
         ply_btn.interactable = false;
         ply_btn_ani.GetComponent<Animator>().enabled = false;
         loading.SetActive(false);
+        // The scene opens on the first preview of each carousel; show the ones index and indexb kept.
+        guns[0].SetActive(false);
+        guns[index].SetActive(true);
+        left.interactable = index > 0;
+        right.interactable = index < 2;
+        gunsb[0].SetActive(false);
+        gunsb[indexb].SetActive(true);
+        leftb.interactable = indexb > 0;
+        rightb.interactable = indexb < 1;
         initialize();
 
     }

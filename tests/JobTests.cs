@@ -96,19 +96,23 @@ public class JobTests
     [Theory]
     [InlineData("next", "previous", false)]
     [InlineData("nextb", "previousb", true)]
-    public void Carousel_StepsToEachEndLocksThatArrowAndStopsThere(string next, string previous, bool second)
+    public void Carousel_StepsToEachEndLocksThatArrowAndKeepsItsPreviewWhenTheMenuReopens(string next, string previous, bool second)
     {
         var menu = OpenMenu();
-        var previews = second ? menu.gunsb : menu.guns;
-        var left = second ? menu.leftb : menu.left;
-        var right = second ? menu.rightb : menu.right;
-        for (var i = 0; i < previews.Length; i++)
+        void Shows(int preview, bool leftOn, bool rightOn)
+        {
+            Assert.Equal(new[] { preview }, Where(second ? menu.gunsb : menu.guns, p => p.activeSelf));
+            Assert.Equal(leftOn, (second ? menu.leftb : menu.left).interactable);
+            Assert.Equal(rightOn, (second ? menu.rightb : menu.right).interactable);
+        }
+        var last = second ? 1 : 2;
+        for (var i = 0; i <= last; i++)
             menu.gameObject.SendMessage(next);
-        Assert.Equal(new[] { previews.Length - 1 }, Where(previews, p => p.activeSelf));
-        Assert.False(right.interactable);
-        for (var i = 0; i < previews.Length; i++)
+        Shows(last, true, false);
+        menu = OpenMenu();
+        Shows(last, true, false);
+        for (var i = 0; i <= last; i++)
             menu.gameObject.SendMessage(previous);
-        Assert.Equal(new[] { 0 }, Where(previews, p => p.activeSelf));
-        Assert.False(left.interactable);
+        Shows(0, false, true);
     }
 }
